@@ -170,12 +170,13 @@ public static class Physics2D
 	static List<Collider2D> Colliders() =>
 		GameObject.all.Where(g => g.activeSelf).Select(g => g.GetComponent<Collider2D>()).Where(c => c).ToList();
 
-	// Le rayon avance à petits pas jusqu'au premier collider
+	// Le rayon avance à petits pas jusqu'à un collider
 	public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction, float distance)
 	{
+		List<Collider2D> colliders = Colliders();
 		Collider2D c = null;
 		for (float t = 0; !c && t <= distance; t += 0.01f)
-			c = Colliders().Find(o => o.Overlaps((Vector3)origin + direction * t));
+			c = colliders.Find(o => o.Overlaps((Vector3)origin + direction * t));
 		return new RaycastHit2D { collider = c };
 	}
 
