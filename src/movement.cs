@@ -54,8 +54,7 @@ public class Movement : MonoBehaviour
 				vel.y += JumpForce;
                 Grounded = false;
                 speed = speed / 1.7f;
-			}  
-
+			} else
             // On remet la vitesse normal
             speed = SpeedSave;
 
@@ -73,9 +72,6 @@ public class Movement : MonoBehaviour
             {
                 speed = speed * 1.7f;
             }
-        } else
-        {
-            Grounded = false;
         }
         
 	}

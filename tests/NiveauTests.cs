@@ -24,16 +24,19 @@ public class NiveauTests
 		Assert.True(Position.x < -2.4f && Joueur.transform.localScale.x == 1);
 		Images("space");
 		Assert.True(Position.y > 0 && !Joueur.Grounded);
-		// Pas de second saut en l'air
-		Images("");
+		// En l'air : plus lent, pas de second saut
+		Images("right");
 		float vitesse = Joueur.rgbd2.velocity.y;
+		Assert.True(Joueur.rgbd2.velocity.x < 2);
 		Images("space");
 		Assert.True(Joueur.rgbd2.velocity.y < vitesse);
 		Images("", 12);
 		Assert.True(Position.y == 0 && Joueur.Grounded);
-		// Ce qui n'est pas le sol ne remet pas au sol
+		// Ce qui n'est pas le sol laisse sauter, mais n'y remet pas
 		GameObject.all[0].tag = "Mur";
 		Images("");
+		Assert.True(Joueur.Grounded);
+		Images("space", 14);
 		Assert.False(Joueur.Grounded);
 	}
 

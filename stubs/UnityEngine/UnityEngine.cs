@@ -127,7 +127,7 @@ public static class Input
 	public static bool GetKey(string key) => now.Contains(key);
 	public static bool GetKeyDown(string key) => now.Contains(key) && !before.Contains(key);
 	public static bool GetKeyUp(string key) => before.Contains(key) && !now.Contains(key);
-	public static float GetAxis(string axis) => (GetKey("right") || GetKey("d") ? 1 : 0) - (GetKey("left") || GetKey("a") ? 1 : 0);
+	public static float GetAxis(string axis) => (GetKey("right") ? 1 : 0) - (GetKey("left") ? 1 : 0);
 }
 
 public class Rigidbody2D : Component
@@ -140,7 +140,7 @@ public class Rigidbody2D : Component
 // Une boîte centrée sur son transform
 public class Collider2D : Component
 {
-	public Vector2 size = new(1, 1);
+	public Vector2 size;
 	public bool isTrigger;
 	public float top => transform.position.y + size.y / 2;
 
@@ -168,7 +168,7 @@ public struct RaycastHit2D
 public static class Physics2D
 {
 	static List<Collider2D> Colliders() =>
-		GameObject.all.Where(g => g.activeSelf).Select(g => g.GetComponent<Collider2D>()).Where(c => c).ToList();
+		GameObject.all.Select(g => g.GetComponent<Collider2D>()).Where(c => c).ToList();
 
 	// Le rayon avance à petits pas jusqu'à un collider
 	public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction, float distance)
