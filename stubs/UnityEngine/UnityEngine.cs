@@ -63,7 +63,7 @@ public class Transform : Component
 	public Vector3 position
 	{
 		get => parent == null ? localPosition : parent.position + parent.TransformDirection(localPosition);
-		set => localPosition = parent == null ? value : Rotate(value - parent.position, -parent.eulerAngles.y);
+		set => localPosition = value;
 	}
 
 	public Vector3 TransformDirection(Vector3 d) => Rotate(d, eulerAngles.y);
@@ -187,7 +187,7 @@ public static class Physics2D
 		{
 			Rigidbody2D body = c.GetComponent<Rigidbody2D>();
 			body.velocity.y -= 9.81f * body.gravityScale * step;
-			Vector3 p = c.transform.position, q = p + (Vector3)body.velocity * step;
+			Vector3 p = c.transform.position, q = p + body.velocity * step;
 			c.transform.position = q;
 			// Tombe-t-il sur le dessus ? Une plateforme ne retient que cela, à 0°
 			Func<Collider2D, bool> onto = s => body.velocity.y < 0 && p.y - c.size.y / 2 >= s.top - 0.01f;
