@@ -183,7 +183,8 @@ public static class Physics2D
 	// Un pas : gravité, déplacement, collisions et triggers
 	public static void Simulate(float step)
 	{
-		foreach (Collider2D c in Colliders().Where(c => c.GetComponent<Rigidbody2D>()))
+		List<Collider2D> colliders = Colliders();
+		foreach (Collider2D c in colliders.Where(c => c.GetComponent<Rigidbody2D>()))
 		{
 			Rigidbody2D body = c.GetComponent<Rigidbody2D>();
 			body.velocity.y -= 9.81f * body.gravityScale * step;
@@ -191,7 +192,7 @@ public static class Physics2D
 			c.transform.position = q;
 			// Tombe-t-il sur le dessus ? Une plateforme ne retient que cela, à 0°
 			Func<Collider2D, bool> onto = s => body.velocity.y < 0 && p.y - c.size.y / 2 >= s.top - 0.01f;
-			Collider2D o = Colliders().Find(s => s != c && !s.isTrigger && s.Overlaps(q, c.size)
+			Collider2D o = colliders.Find(s => s != c && !s.isTrigger && s.Overlaps(q, c.size)
 				&& (s.GetComponent<PlatformEffector2D>() is not PlatformEffector2D e || e.rotationalOffset == 0 && onto(s)));
 			if (o)
 			{
@@ -199,7 +200,7 @@ public static class Physics2D
 				body.velocity.y = 0;
 				c.gameObject.SendMessage("OnCollisionEnter2D", new Collision2D { gameObject = o.gameObject });
 			}
-			foreach (Collider2D trigger in Colliders().Where(t => t.isTrigger && t.Overlaps(c.transform.position, c.size)))
+			foreach (Collider2D trigger in colliders.Where(t => t.isTrigger && t.Overlaps(c.transform.position, c.size)))
 				trigger.gameObject.SendMessage("OnTriggerEnter2D", c);
 		}
 	}
